@@ -167,7 +167,7 @@ namespace AlnoTo.Classes.Common
                ProcessStartInfo psi = new ProcessStartInfo();
                 
                 psi.UseShellExecute = true;
-               psi.WorkingDirectory = Command.WorkingDir;
+               psi.WorkingDirectory = Command.WorkingDir.Replace('\\', Path.DirectorySeparatorChar);
                if (Command.Application == "")
                {
                    psi.FileName = "cmd";
@@ -175,7 +175,7 @@ namespace AlnoTo.Classes.Common
                }
                else
                {
-                   psi.FileName = Command.Application;
+                   psi.FileName = Command.Application.Trim('"');
                    psi.Arguments = Command.Command;
                }
                 psi.WindowStyle = ProcessWindowStyle.Hidden;

@@ -1,0 +1,1 @@
+// Stand-in Sandcastle presentation script: the pages need none.

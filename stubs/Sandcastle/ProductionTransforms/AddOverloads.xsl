@@ -1,0 +1,7 @@
+<?xml version="1.0"?>
+<!-- Stand-in Sandcastle transform: the reflection holds no members, so there are no overloads to add. -->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:template match="@*|node()">
+    <xsl:copy><xsl:apply-templates select="@*|node()" /></xsl:copy>
+  </xsl:template>
+</xsl:stylesheet>

@@ -25,6 +25,8 @@ namespace AlnoTo
         {
             XmlDocument settingsDocument = new XmlDocument();
             settingsDocument.Load(Setting.GetSettingFile());
+            // GenerateHelp counts on from the bar's value, so a second run starts from zero.
+            this.progressBar.Value = 0;
             new GenerateHelp(settingsDocument, ref this.progressBar, ref this.lblStatus);
         }
     }

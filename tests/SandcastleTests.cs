@@ -45,6 +45,7 @@ namespace AlnoTo.Tests
                     {
                         Sandcastle window = ide.Open<Sandcastle>("Sandcastle");
                         Ide.Item(window, "toolStrip1", "btnGenerate").PerformClick();
+                        Ide.Item(window, "toolStrip1", "btnGenerate").PerformClick();
                         Assert.Equal("File completed..", Ide.Item(window, "statusStrip1", "lblStatus").Text);
                     }
                     finally

@@ -55,8 +55,9 @@ namespace VisualStudio
             object varIn = null, varOut = null;
             bool handled = false;
             ((IDTCommandTarget)AddIn).Exec(commandName, vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
-            if (FileName != null && File.ReadAllText(FileName) != Saved)
-                Editor.Text = Saved = File.ReadAllText(FileName);
+            string text = FileName == null ? Saved : File.ReadAllText(FileName);
+            if (text != Saved)
+                Editor.Text = Saved = text;
             return handled;
         }
 

@@ -124,8 +124,8 @@ namespace AlnoTo
                 // Create a title for your plugin. 
                 CommandBarPopup menu = (CommandBarPopup)menuBarCommandBar.Controls.Add
                     (MsoControlType.msoControlPopup, missing, missing, 2, missing);
-                // This popup is added again on every connect and is never removed in
-                // OnDisconnection.
+                // This popup is added again on every connect, so OnDisconnection removes it.
+                _menu = menu;
                 menu.Caption = "Contoso.example";
                 //
                 // Add commands on UI setup, otherwise look up the existing ones
@@ -331,6 +331,8 @@ namespace AlnoTo
             /// <seealso class='IDTExtensibility2' />
             public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
             {
+                if (_menu != null)
+                    _menu.Delete(System.Type.Missing);
             }
 
             /// <summary>Implements the OnAddInsUpdate method of the IDTExtensibility2 interface. Receives notification when the collection of Add-ins has changed.</summary>
@@ -392,15 +394,11 @@ namespace AlnoTo
                     }
                     else if (commandName == "AlnoTo.Connect.CodeSnippetsPlus")
                     {
-                        // This call runs on every status query for the command, not only when the
-                        // user invokes it. The host may query status repeatedly, so the document
-                        // can be rewritten at those times as well.
-                        TranslatePowerSnippetsFunctions();
+                        // Only the status is answered here; the document is rewritten in Exec.
                         status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported | vsCommandStatus.vsCommandStatusEnabled;
                     }
                     else if (commandName == "AlnoTo.Connect.Copyright")
                     {
-                        InsertCopyright();
                         status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported | vsCommandStatus.vsCommandStatusEnabled;
                     }
                     else
@@ -522,6 +520,9 @@ namespace AlnoTo
             public void TranslatePowerSnippetsFunctions()
             {
                 XmlDocument doc = new XmlDocument();
+                // Without an open document there is nothing to translate.
+                if (_applicationObject.ActiveDocument == null)
+                    return;
                 // Doc must be saved first.
                 string FullName = _applicationObject.ActiveDocument.FullName;
                 _applicationObject.ActiveDocument.Save(FullName);
@@ -533,18 +534,16 @@ namespace AlnoTo
                 {
                     // StreamReader and StreamWriter default to UTF-8. A file in a different
                     // encoding may be re-encoded on write.
-                    System.IO.StreamReader sr = new System.IO.StreamReader(FullName);
-                    sOut = sr.ReadToEnd();
-                    sr.Dispose();
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(FullName))
+                        sOut = sr.ReadToEnd();
                     // The date uses the current culture's format. Each placeholder is replaced
                     // wherever it occurs, and the text is case-sensitive.
                     sOut = sOut.Replace("$Now$", System.DateTime.Now.ToString());
                     sOut = sOut.Replace("$Me$", "John Doe");
                     sOut = sOut.Replace("$MeID$", "1");
 
-                    System.IO.StreamWriter sw = new System.IO.StreamWriter(FullName);
-                    sw.Write(sOut);
-                    sw.Dispose();
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(FullName))
+                        sw.Write(sOut);
                 }
                 catch (Exception ex)
                 {
@@ -573,6 +572,7 @@ namespace AlnoTo
             private Window _ClassdiagramWin;
             private Window _StatisticsWin;
             private Window _QuicklaunchWin;
+            private CommandBarPopup _menu;
 
         }
 }

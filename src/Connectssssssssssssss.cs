@@ -17,6 +17,7 @@ namespace AlnoTo
         private Window _QuicklaunchWin;
         private DTE2 _applicationObject;
         private AddIn _addInInstance;
+        private Microsoft.VisualStudio.CommandBars.CommandBarPopup _menu;
 
         public Connectssssssssssssss() { }
 
@@ -26,8 +27,9 @@ namespace AlnoTo
             object oMissing = System.Type.Missing;
             Microsoft.VisualStudio.CommandBars.CommandBar dbgCommandBar_setting = ((Microsoft.VisualStudio.CommandBars.CommandBars)_applicationObject.CommandBars)["Tools"];
             // A new popup is added at position 2 of the Tools bar every time this runs, including
-            // in the AfterStartup case where no commands are attached to it.
-            Microsoft.VisualStudio.CommandBars.CommandBarPopup mycommandBarPopup = (Microsoft.VisualStudio.CommandBars.CommandBarPopup)dbgCommandBar_setting.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, oMissing, oMissing, 2, oMissing);
+            // in the AfterStartup case where no commands are attached to it, so OnDisconnection
+            // removes it again.
+            Microsoft.VisualStudio.CommandBars.CommandBarPopup mycommandBarPopup = _menu = (Microsoft.VisualStudio.CommandBars.CommandBarPopup)dbgCommandBar_setting.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, oMissing, oMissing, 2, oMissing);
             mycommandBarPopup.Caption = "brightwater.example";
 
             if (connectMode == ext_ConnectMode.ext_cm_Startup)
@@ -35,6 +37,11 @@ namespace AlnoTo
                 try
                 {
                     Commands2 commands = (Commands2)_applicationObject.Commands;
+                    // Named commands persist in the host, so those of an earlier startup are
+                    // removed before they are added again.
+                    foreach (string name in new string[] { "Settings", "Sandcastle", "Classdiagram", "Statistics", "Quicklaunch", "CodeSnippetsPlus", "Copyright" })
+                        try { commands.Item(_addInInstance.ProgID + "." + name, 0).Delete(); }
+                        catch (System.ArgumentException) { }
                     // The numeric argument after true selects the built-in icon for the command;
                     // the status flags are added as integers because AddNamedCommand2 takes an
                     // int.
@@ -85,8 +92,7 @@ namespace AlnoTo
                 }
                 catch (System.Exception e)
                 {
-                    // Any failure, such as a command that already exists, stops the remaining
-                    // registrations and is only logged.
+                    // Any other failure stops the remaining registrations and is only logged.
                     Classes.Debug.DebugLog.Log("Connect", "76", e.Message);
                 }
             }
@@ -153,37 +159,33 @@ namespace AlnoTo
                 try
                 {
                     // objTemp is reused for every window; CreateToolWindow2 fills it with the
-                    // hosted control, and each cast below must match the type named by WinName or
-                    // an InvalidCastException escapes, since only ArgumentException is caught
-                    // here.
+                    // hosted control. A window that failed leaves objTemp null or the previous
+                    // control, so its cast below gives null and that window is skipped.
                     object objTemp = null;
                     //Settings
                     PrepareAddInControl(ref _SettingsWin, "01", "Settings", ref objTemp);
-                    // If PrepareAddInControl failed and logged, objTemp is still null or the
-                    // previous control, so this cast and the DTE assignment can throw or hit the
-                    // wrong control.
-                    Settings _SettingsCTRL = (Settings)objTemp;
-                    _SettingsCTRL.DTE = _applicationObject;
+                    Settings _SettingsCTRL = objTemp as Settings;
+                    if (_SettingsCTRL != null) _SettingsCTRL.DTE = _applicationObject;
 
                     //Sandcastle
                     PrepareAddInControl(ref _SandcastleWin, "02", "Sandcastle", ref objTemp);
-                    Sandcastle _SandcastleCTRL = (Sandcastle)objTemp;
-                    _SandcastleCTRL.DTE = _applicationObject;
+                    Sandcastle _SandcastleCTRL = objTemp as Sandcastle;
+                    if (_SandcastleCTRL != null) _SandcastleCTRL.DTE = _applicationObject;
 
                     //Classdiagram
                     PrepareAddInControl(ref _ClassdiagramWin, "03", "Classdiagrams", ref objTemp);
-                    Classdiagrams _ClassdiagramCTRL = (Classdiagrams)objTemp;
-                    _ClassdiagramCTRL.DTE = _applicationObject;
+                    Classdiagrams _ClassdiagramCTRL = objTemp as Classdiagrams;
+                    if (_ClassdiagramCTRL != null) _ClassdiagramCTRL.DTE = _applicationObject;
 
                     //Statistics
                     PrepareAddInControl(ref _StatisticsWin, "04", "Statistics", ref objTemp);
-                    Statistics _StatisticsCTRL = (Statistics)objTemp;
-                    _StatisticsCTRL.DTE = _applicationObject;
+                    Statistics _StatisticsCTRL = objTemp as Statistics;
+                    if (_StatisticsCTRL != null) _StatisticsCTRL.DTE = _applicationObject;
 
                     //Quicklaunch
                     PrepareAddInControl(ref _QuicklaunchWin, "05", "Quicklaunch", ref objTemp);
-                    Quicklaunch _QuicklaunchCTRL = (Quicklaunch)objTemp;
-                    _QuicklaunchCTRL.DTE = _applicationObject;
+                    Quicklaunch _QuicklaunchCTRL = objTemp as Quicklaunch;
+                    if (_QuicklaunchCTRL != null) _QuicklaunchCTRL.DTE = _applicationObject;
                 }
                 catch (System.ArgumentException theException)
                 {
@@ -223,6 +225,8 @@ namespace AlnoTo
         /// <seealso class='IDTExtensibility2' />
         public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
         {
+            if (_menu != null)
+                _menu.Delete(System.Type.Missing);
         }
 
         /// <summary>Implements the OnAddInsUpdate method of the IDTExtensibility2 interface. Receives notification when the collection of Add-ins has changed.</summary>
@@ -284,15 +288,11 @@ namespace AlnoTo
                 }
                 else if (commandName == "AlnoTo.Connect.CodeSnippetsPlus")
                 {
-                    // These two branches run their action while the status is being queried, so
-                    // the file is rewritten or the text inserted whenever the host asks for the
-                    // command state, not only when it is invoked.
-                    TranslatePowerSnippetsFunctions();
+                    // These two branches only answer the status; Exec runs their action.
                     status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported | vsCommandStatus.vsCommandStatusEnabled;
                 }
                 else if (commandName == "AlnoTo.Connect.Copyright")
                 {
-                    InsertCopyright();
                     status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported | vsCommandStatus.vsCommandStatusEnabled;
                 }
 
@@ -350,9 +350,7 @@ namespace AlnoTo
                         if (!_visib_Quicklaunch) _QuicklaunchWin.Visible = true;
                         handled = true;
                         break;
-                    // This case label differs in letter case from the registered
-                    // "CodeSnippetsPlus" name, and string matching in a switch is case sensitive.
-                    case "AlnoTo.Connect.CodesnippetsPlus":
+                    case "AlnoTo.Connect.CodeSnippetsPlus":
                         TranslatePowerSnippetsFunctions();
                         handled = true;
                         break;
@@ -377,7 +375,9 @@ namespace AlnoTo
         public void TranslatePowerSnippetsFunctions()
         {
             System.Xml.XmlDocument dDoc = new System.Xml.XmlDocument();
-            //Get active document
+            //Get active document, if one is open
+            if (_applicationObject.ActiveDocument == null)
+                return;
             string file = _applicationObject.ActiveDocument.FullName;
 
             //Save the document
@@ -388,11 +388,8 @@ namespace AlnoTo
             string filedata = "";
             try
             {
-                // The reader is disposed only on success; an exception while reading leaves it
-                // open until collected.
-                System.IO.StreamReader sr = new System.IO.StreamReader(file);
-                filedata = sr.ReadToEnd();
-                sr.Dispose();
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(file))
+                    filedata = sr.ReadToEnd();
 
                 //Change now
                 filedata = filedata.Replace("$Now$", System.DateTime.Now.ToString());
@@ -401,9 +398,8 @@ namespace AlnoTo
                 filedata = filedata.Replace("$MeID$", "1");
 
                 //Save doc
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(file);
-                sw.Write(filedata);
-                sw.Dispose();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(file))
+                    sw.Write(filedata);
             }
             catch (System.Exception e)
             {

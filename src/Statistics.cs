@@ -69,21 +69,23 @@ namespace AlnoTo
             // is wrapped in a Reports root, written to the log path plus ".xml", which is
             // overwritten on each call. An empty log gives only the closing tag, so the load below
             // throws.
-            StreamReader sr = new StreamReader(Setting.GetLogFile());
-            StreamWriter sw = new StreamWriter(Setting.GetLogFile() + ".xml", false);
-            while (!sr.EndOfStream)
+            using (StreamReader sr = new StreamReader(Setting.GetLogFile()))
+            using (StreamWriter sw = new StreamWriter(Setting.GetLogFile() + ".xml", false))
             {
-                sw.WriteLine(sr.ReadLine());
-                if (firstTime)
+                while (!sr.EndOfStream)
                 {
-                    sw.WriteLine("<Reports>");
-                    firstTime = false;  
+                    sw.WriteLine(sr.ReadLine());
+                    if (firstTime)
+                    {
+                        sw.WriteLine("<Reports>");
+                        firstTime = false;  
+                    }
                 }
+                sw.WriteLine("</Reports>");
+                sw.Flush();
+                sw.Close();
+                sr.Close();
             }
-            sw.WriteLine("</Reports>");
-            sw.Flush();
-            sw.Close();
-            sr.Close();
             XmlNodeList xmlReportList;
             try
             {

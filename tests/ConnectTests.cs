@@ -1,6 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EnvDTE;
+using Extensibility;
 using Xunit;
 
 namespace AlnoTo.Tests
@@ -13,13 +16,16 @@ namespace AlnoTo.Tests
             using (Ide ide = new Ide())
             {
                 ToolStripMenuItem tools = (ToolStripMenuItem)ide.Form.Menu.Items[0];
-                ToolStripMenuItem popup = tools.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Contoso.example");
+                ToolStripMenuItem popup = tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Contoso.example");
                 Assert.Equal(new[] { "Contoso settings", "Sandcastle", "Classdiagram export", "Statistics analyse" },
                     popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.Equal(new[] { "Settings", "Sandcastle", "Classdiagrams", "Statistics", "Quicklaunch" },
                     ide.Form.Host.Windows.ToolWindows.Select(w => w.Caption));
                 Assert.Equal(new[] { typeof(Settings), typeof(Sandcastle), typeof(Classdiagrams), typeof(Statistics), typeof(Quicklaunch) },
                     ide.Form.Host.Windows.ToolWindows.Select(w => w.Control.GetType()));
+                Array custom = new object[0];
+                ide.Form.AddIn.OnDisconnection(ext_DisconnectMode.ext_dm_UserClosed, ref custom);
+                Assert.DoesNotContain(popup, tools.DropDownItems.OfType<ToolStripMenuItem>());
             }
         }
 
@@ -37,13 +43,16 @@ namespace AlnoTo.Tests
         }
 
         [Fact]
-        public void QueryStatusAnswersEnabledForTheWindowCommandsOnly()
+        public void QueryStatusAnswersEnabledForTheAddInsCommandsAndRunsNone()
         {
-            using (Ide ide = new Ide())
+            using (Ide ide = new Ide(file: "// $Me$"))
             {
-                foreach (string name in new[] { "Settings", "Sandcastle", "Classdiagram", "Statistics", "Quicklaunch" })
+                ide.Form.Editor.SelectAll();
+                foreach (string name in new[] { "Settings", "Sandcastle", "Classdiagram", "Statistics", "Quicklaunch", "CodeSnippetsPlus", "Copyright" })
                     Assert.True(ide.Form.QueryStatus("AlnoTo.Connect." + name), name);
                 Assert.False(ide.Form.QueryStatus("AlnoTo.Connect.Unknown"));
+                Assert.Equal("// $Me$", ide.Form.Editor.SelectedText);
+                Assert.Equal("// $Me$", File.ReadAllText(ide.Dir + "File.cs"));
             }
         }
 
@@ -70,6 +79,51 @@ namespace AlnoTo.Tests
                 Assert.DoesNotContain("$", text);
                 Assert.Equal(text, ide.Form.Editor.Text);
             }
+        }
+
+        [Fact]
+        public void ShortcutsDoNothingWithoutADocument()
+        {
+            using (Ide ide = new Ide())
+            {
+                Assert.True(ide.Form.Press(Keys.Control | Keys.Shift | Keys.C));
+                Assert.True(Exec(Older(ide), "CodeSnippetsPlus"));
+            }
+        }
+
+        [Fact]
+        public void OlderConnectRegistersItsCommandsAgainAndRunsThemByName()
+        {
+            using (Ide ide = new Ide(file: "// $Me$"))
+            {
+                Connectssssssssssssss older = Older(ide);
+                ToolStripMenuItem tools = (ToolStripMenuItem)ide.Form.Menu.Items[0];
+                Assert.Equal(new[] { "Brightwater settings", "Sandcastle", "Classdiagram export", "Statistics analyse" },
+                    tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "brightwater.example").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                vsCommandStatus status = vsCommandStatus.vsCommandStatusUnsupported;
+                object text = null;
+                older.QueryStatus("AlnoTo.Connect.CodeSnippetsPlus", vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
+                Assert.Equal("// $Me$", File.ReadAllText(ide.Dir + "File.cs"));
+                Assert.True(Exec(older, "CodeSnippetsPlus"));
+                Assert.Equal("// John Doe", File.ReadAllText(ide.Dir + "File.cs"));
+            }
+        }
+
+        /// <summary>Loads the older copy of Connect into the same host, after the add-in.</summary>
+        private static Connectssssssssssssss Older(Ide ide)
+        {
+            Connectssssssssssssss older = new Connectssssssssssssss();
+            Array custom = new object[0];
+            older.OnConnection(VisualStudio.Dte.Adapter.Wrap(ide.Form.Host), ext_ConnectMode.ext_cm_Startup, VisualStudio.Dte.Adapter.Wrap(new VisualStudio.Dte.AddIn()), ref custom);
+            return older;
+        }
+
+        private static bool Exec(IDTCommandTarget target, string command)
+        {
+            object varIn = null, varOut = null;
+            bool handled = false;
+            target.Exec("AlnoTo.Connect." + command, vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
+            return handled;
         }
     }
 }

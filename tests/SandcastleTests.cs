@@ -12,8 +12,10 @@ namespace AlnoTo.Tests
 {
     public class SandcastleTests
     {
-        [Fact]
-        public void GenerateWritesTheHelpFileAndUploadsTheHtmlCopy()
+        [Theory]
+        [InlineData("MyLibrary", "Copyright (c) Contoso. All rights reserved.")]
+        [InlineData("My Library", "Copyright (c) Contoso & Partners")]
+        public void GenerateWritesTheHelpFileAndUploadsTheHtmlCopy(string helpName, string copyright)
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -25,6 +27,8 @@ namespace AlnoTo.Tests
                 settings.SelectSingleNode("//AlsoCreateHTMLDoc").InnerText = "true";
                 settings.SelectSingleNode("//UploadAfterGenerating").InnerText = "true";
                 settings.SelectSingleNode("//FTP/Port").InnerText = port.ToString();
+                settings.SelectSingleNode("//HelpFileName").InnerText = helpName;
+                settings.SelectSingleNode("//Copyright").InnerText = copyright;
             }))
             {
                 string dll = ide.Dir + ".alnoto/dll/";
@@ -53,13 +57,13 @@ namespace AlnoTo.Tests
                         ftp.Kill();
                     }
                 }
-                Assert.True(File.Exists(ide.Dir + ".alnoto/help/MyLibrary.chm"));
+                Assert.True(File.Exists(ide.Dir + ".alnoto/help/" + helpName + ".chm"));
                 Assert.False(Directory.Exists(ide.Dir + ".alnoto/help/output"));
-                string index = File.ReadAllText(ide.Dir + "ftp/MyLibrary/html/index.html");
+                string index = File.ReadAllText(ide.Dir + "ftp/" + helpName + "/html/index.html");
                 Assert.Contains("<title>Namespaces</title>", index);
-                Assert.Contains("Copyright (c) Contoso. All rights reserved.", index);
-                Assert.Contains("Adds numbers.", File.ReadAllText(ide.Dir + "ftp/MyLibrary/html/T_MyLib_Calculator.htm"));
-                Assert.True(File.Exists(ide.Dir + "ftp/MyLibrary/styles/presentation.css"));
+                Assert.Contains(System.Security.SecurityElement.Escape(copyright), index);
+                Assert.Contains("Adds numbers.", File.ReadAllText(ide.Dir + "ftp/" + helpName + "/html/T_MyLib_Calculator.htm"));
+                Assert.True(File.Exists(ide.Dir + "ftp/" + helpName + "/styles/presentation.css"));
             }
         }
 

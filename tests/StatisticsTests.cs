@@ -49,6 +49,12 @@ namespace AlnoTo.Tests
         }
 
         [Fact]
+        public void ToXmlReadsTheSchemaThatShipsWithTheAddIn()
+        {
+            Assert.Equal("root", new Report().ToXml().DocumentElement.Name);
+        }
+
+        [Fact]
         public void HistoryDrawsOneCurvePerCSharpProjectOfTheSolution()
         {
             using (Ide ide = new Ide())

@@ -78,6 +78,8 @@ namespace VisualStudio.Dte
             return command;
         }
 
+        public void Remove(Command command) { _commands.Remove(command); }
+
         public IEnumerator GetEnumerator() { return _commands.GetEnumerator(); }
     }
 
@@ -107,6 +109,8 @@ namespace VisualStudio.Dte
             item.Click += (s, e) => Program.Current.Exec(Name);
             return ((CommandBar)Owner).Insert(item, Position);
         }
+
+        public void Delete() { Program.Current.Host.Commands.Remove(this); }
     }
 
     public class CommandBars : IPlain
@@ -162,6 +166,7 @@ namespace VisualStudio.Dte
         public CommandBarPopup(ToolStripMenuItem popup) { _popup = popup; }
         public string Caption { get { return _popup.Text; } set { _popup.Text = value; } }
         public CommandBar CommandBar { get { return new CommandBar(_popup); } }
+        public void Delete(object Temporary) { _popup.Owner.Items.Remove(_popup); }
     }
 
     public class Windows : IPlain

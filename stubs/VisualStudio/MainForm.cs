@@ -36,6 +36,7 @@ namespace VisualStudio
             object dte = Adapter.Wrap(Host);
             object addIn = Adapter.Wrap(new Dte.AddIn());
             AddIn.OnConnection(dte, ext_ConnectMode.ext_cm_UISetup, addIn, ref _custom);
+            AddIn.OnDisconnection(ext_DisconnectMode.ext_dm_UISetupComplete, ref _custom);
             AddIn.OnConnection(dte, ext_ConnectMode.ext_cm_Startup, addIn, ref _custom);
             AddIn.OnStartupComplete(ref _custom);
         }

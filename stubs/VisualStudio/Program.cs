@@ -1,8 +1,8 @@
 // A plain stand-in for Visual Studio, the add-in's host, which cannot run here. It does the
-// host's part and no more: it loads AlnoTo.Connect through OnConnection (UISetup, then Startup),
-// shows a main window whose Tools menu carries what the add-in adds, runs commands through Exec
-// from the menus and the key bindings, hosts the tool windows, and shows the file named on the
-// command line as the active document.
+// host's part and no more: it loads AlnoTo.Connect through OnConnection (UISetup, OnDisconnection
+// after it, then Startup), shows a main window whose Tools menu carries what the add-in adds, runs
+// commands through Exec from the menus and the key bindings, hosts the tool windows, and shows the
+// file named on the command line as the active document.
 // Usage: devenv.exe [Some.sln [File.cs]]
 using System;
 using System.Windows.Forms;

@@ -54,7 +54,7 @@ namespace AlnoTo.Classes.Common
 
                 if (alsohtml == "true")
                 {
-                    Commands.Add(new ShellCommand (string.Format("{0}",ProcesstoDir),string.Format("if not exist {0} mkdir {0}",HelpName)));
+                    Commands.Add(new ShellCommand (string.Format("{0}",ProcesstoDir),string.Format("if not exist \"{0}\" mkdir \"{0}\"",HelpName)));
                     Commands.Add(new ShellCommand(string.Format("{0}{1}\\",ProcesstoDir,HelpName),string.Format("if not exist {0} mkdir {0}","html")));
                     Commands.Add(new ShellCommand(string.Format("{0}{1}\\html\\",ProcesstoDir,HelpName),string.Format("copy \"{0}output\\html\\*\"",ProcesstoDir  )));
                     Commands.Add(new ShellCommand(string.Format("{0}{1}\\",ProcesstoDir,HelpName),string.Format("if not exist {0} mkdir {0}","art")));
@@ -93,25 +93,31 @@ namespace AlnoTo.Classes.Common
             if (alsohtml == "true" && upload =="true")
             {
                 FTPFactory f = new FTPFactory(ftpnodes);
-                f.mkdir(HelpName);
-                f.chdir(HelpName);
-                
-                string folder = string.Format("{0}{1}", ProcesstoDir, HelpName);
-                DirectoryInfo MainDir = new DirectoryInfo(folder);
-                f.setBinaryMode(true);
-                foreach (DirectoryInfo di in MainDir.GetDirectories())
+                try
                 {
-                   
-                    f.mkdir(di.Name);
-                    f.chdir(di.Name);
-                    foreach (FileInfo fi in di.GetFiles())
+                    f.mkdir(HelpName);
+                    f.chdir(HelpName);
+                
+                    string folder = string.Format("{0}{1}", ProcesstoDir, HelpName);
+                    DirectoryInfo MainDir = new DirectoryInfo(folder);
+                    f.setBinaryMode(true);
+                    foreach (DirectoryInfo di in MainDir.GetDirectories())
                     {
+                   
+                        f.mkdir(di.Name);
+                        f.chdir(di.Name);
+                        foreach (FileInfo fi in di.GetFiles())
+                        {
 
-                       f.upload(fi.FullName);
+                           f.upload(fi.FullName);
+                        }
+                        f.chdir("..");
                     }
-                    f.chdir("..");
                 }
-                f.close();
+                finally
+                {
+                    f.close();
+                }
             }
             lblStatus.Text = "File completed..";
             
@@ -136,7 +142,7 @@ namespace AlnoTo.Classes.Common
 
                         lblStatus.Text = "Change copyright: " + mfile.Name;
 
-                        mydoc.InnerXml = mydoc.InnerXml.Replace("(c) Microsoft Corporation. All rights reserved. Send comments about this topic to Microsoft.", Copyright);
+                        mydoc.InnerXml = mydoc.InnerXml.Replace("(c) Microsoft Corporation. All rights reserved. Send comments about this topic to Microsoft.", System.Security.SecurityElement.Escape(Copyright));
                         mydoc.Save(Path + mfile.Name);
                     }
                     return;
@@ -180,14 +186,16 @@ namespace AlnoTo.Classes.Common
                }
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
 
-                Process p = Process.Start(psi);
-                p.WaitForExit();
-
-                System.Diagnostics.Debug.Write(Command.Command + "\n");
-                if (!p.HasExited)
+                using (Process p = Process.Start(psi))
                 {
-                    p.Kill();
+                    p.WaitForExit();
+
+                    System.Diagnostics.Debug.Write(Command.Command + "\n");
+                    if (!p.HasExited)
+                    {
+                        p.Kill();
                     
+                    }
                 }
             }
             catch (Exception ex)

@@ -24,11 +24,12 @@ namespace AlnoTo.Classes.Common
             string ReturnValue = "";
             try
             {
-                RegistryKey root = Registry.CurrentUser.OpenSubKey("Software", false);
-                RegistryKey CompanySubKey = root.OpenSubKey("Overnight Software Solutions", false);
-
-                if (CompanySubKey != null)
-                    ReturnValue = (string)CompanySubKey.GetValue(Key);
+                using (RegistryKey root = Registry.CurrentUser.OpenSubKey("Software", false))
+                using (RegistryKey CompanySubKey = root.OpenSubKey("Overnight Software Solutions", false))
+                {
+                    if (CompanySubKey != null)
+                        ReturnValue = (string)CompanySubKey.GetValue(Key);
+                }
             }
             catch (Exception ex)
             {
@@ -46,10 +47,12 @@ namespace AlnoTo.Classes.Common
         {
             try
             {
-                RegistryKey root = Registry.CurrentUser.OpenSubKey("Software", false);
-                RegistryKey CompanySubKey = root.OpenSubKey("Overnight Software Solutions", true);
-                CompanySubKey.SetValue(Key, Value);
-                CompanySubKey.Flush();
+                using (RegistryKey root = Registry.CurrentUser.OpenSubKey("Software", false))
+                using (RegistryKey CompanySubKey = root.OpenSubKey("Overnight Software Solutions", true))
+                {
+                    CompanySubKey.SetValue(Key, Value);
+                    CompanySubKey.Flush();
+                }
 
             }
             catch (Exception ex)

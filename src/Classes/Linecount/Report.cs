@@ -76,7 +76,9 @@ namespace AlnoTo.Classes.Linecount
                     if (_schema != null)
                         return _schema;
 
-                    _schema = XmlSchema.Read(new XmlTextReader(@"C:\development\overnight\AlnoTo\AlnoTo\AlnoTo\LogFiles\StatisticsLog.xsd"), null);
+                    // The schema ships in the LogFiles folder beside the add-in's assembly.
+                    using (XmlTextReader reader = new XmlTextReader(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Report).Assembly.CodeBase).LocalPath), "LogFiles", "StatisticsLog.xsd")))
+                        _schema = XmlSchema.Read(reader, null);
 
                     return _schema;
                     

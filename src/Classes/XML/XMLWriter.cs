@@ -17,26 +17,28 @@ namespace AlnoTo.Classes.XML
 			FileStream oFile = File.Open(sFile, FileMode.Append, FileAccess.Write, FileShare.Read);
 			XmlTextWriter oXml = new XmlTextWriter(oFile, ASCIIEncoding.ASCII);
 
-			oXml.Formatting = Formatting.Indented;
-			oXml.Indentation = 3;
-			// Only a newly created file gets the XML declaration; appended records follow existing
-			// content without one.
-			if (bNew) {
-				oXml.WriteStartDocument();
-			}
+			try {
+				oXml.Formatting = Formatting.Indented;
+				oXml.Indentation = 3;
+				// Only a newly created file gets the XML declaration; appended records follow existing
+				// content without one.
+				if (bNew) {
+					oXml.WriteStartDocument();
+				}
 
-			foreach (XMLStartElement oStart in StartElements) {
-				oXml.WriteStartElement(oStart.Name);
+				foreach (XMLStartElement oStart in StartElements) {
+					oXml.WriteStartElement(oStart.Name);
+				}
+				foreach (XMLElement oElement in Elements) {
+					oXml.WriteElementString(oElement.Name, oElement.Value);
+				}
+				// One WriteEndElement per start element, so the nested elements close innermost first.
+				foreach (XMLStartElement oStart in StartElements) {
+					oXml.WriteEndElement();
+				}
+			} finally {
+				oXml.Close();
 			}
-			foreach (XMLElement oElement in Elements) {
-				oXml.WriteElementString(oElement.Name, oElement.Value);
-			}
-			// One WriteEndElement per start element, so the nested elements close innermost first.
-			foreach (XMLStartElement oStart in StartElements) {
-				oXml.WriteEndElement();
-			}
-
-			oXml.Close();
 		}
 	}
 }

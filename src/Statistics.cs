@@ -82,9 +82,6 @@ namespace AlnoTo
                     }
                 }
                 sw.WriteLine("</Reports>");
-                sw.Flush();
-                sw.Close();
-                sr.Close();
             }
             XmlNodeList xmlReportList;
             try

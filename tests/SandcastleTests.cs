@@ -13,9 +13,9 @@ namespace AlnoTo.Tests
     public class SandcastleTests
     {
         [Theory]
-        [InlineData("MyLibrary", "Copyright (c) Contoso. All rights reserved.")]
-        [InlineData("My Library", "Copyright (c) Contoso & Partners")]
-        public void GenerateWritesTheHelpFileAndUploadsTheHtmlCopy(string helpName, string copyright)
+        [InlineData("MyLibrary", "Copyright (c) Contoso. All rights reserved.", "Copyright (c) Contoso. All rights reserved.")]
+        [InlineData("My Library", "Copyright (c) Contoso & Partners", "Copyright (c) Contoso &amp; Partners")]
+        public void GenerateWritesTheHelpFileAndUploadsTheHtmlCopy(string helpName, string copyright, string footer)
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -61,7 +61,7 @@ namespace AlnoTo.Tests
                 Assert.False(Directory.Exists(ide.Dir + ".alnoto/help/output"));
                 string index = File.ReadAllText(ide.Dir + "ftp/" + helpName + "/html/index.html");
                 Assert.Contains("<title>Namespaces</title>", index);
-                Assert.Contains(System.Security.SecurityElement.Escape(copyright), index);
+                Assert.Contains(footer, index);
                 Assert.Contains("Adds numbers.", File.ReadAllText(ide.Dir + "ftp/" + helpName + "/html/T_MyLib_Calculator.htm"));
                 Assert.True(File.Exists(ide.Dir + "ftp/" + helpName + "/styles/presentation.css"));
             }

@@ -96,7 +96,7 @@ namespace AlnoTo.Tests
         {
             using (Ide ide = new Ide(file: "// $Me$"))
             {
-                Connectssssssssssssss older = Older(ide);
+                BrightwaterConnect older = Older(ide);
                 ToolStripMenuItem tools = (ToolStripMenuItem)ide.Form.Menu.Items[0];
                 Assert.Equal(new[] { "Brightwater settings", "Sandcastle", "Classdiagram export", "Statistics analyse" },
                     tools.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "brightwater.example").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
@@ -110,9 +110,9 @@ namespace AlnoTo.Tests
         }
 
         /// <summary>Loads the older copy of Connect into the same host, after the add-in.</summary>
-        private static Connectssssssssssssss Older(Ide ide)
+        private static BrightwaterConnect Older(Ide ide)
         {
-            Connectssssssssssssss older = new Connectssssssssssssss();
+            BrightwaterConnect older = new BrightwaterConnect();
             Array custom = new object[0];
             older.OnConnection(VisualStudio.Dte.Adapter.Wrap(ide.Form.Host), ext_ConnectMode.ext_cm_Startup, VisualStudio.Dte.Adapter.Wrap(new VisualStudio.Dte.AddIn()), ref custom);
             return older;

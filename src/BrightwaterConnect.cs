@@ -7,7 +7,7 @@ namespace AlnoTo
 {
     /// <summary>The object for implementing an Add-in.</summary>
     /// <seealso class='IDTExtensibility2' />
-    public class Connectssssssssssssss : IDTExtensibility2, IDTCommandTarget
+    public class BrightwaterConnect : IDTExtensibility2, IDTCommandTarget
     {
         private Window m_toolWin;
         private Window _SettingsWin;
@@ -19,7 +19,7 @@ namespace AlnoTo
         private AddIn _addInInstance;
         private Microsoft.VisualStudio.CommandBars.CommandBarPopup _menu;
 
-        public Connectssssssssssssss() { }
+        public BrightwaterConnect() { }
 
         private void CreateMenuItems(ext_ConnectMode connectMode)
         {

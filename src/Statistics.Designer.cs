@@ -32,7 +32,7 @@ namespace AlnoTo
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
-            this.girdStatistics = new System.Windows.Forms.DataGridView();
+            this.gridStatistics = new System.Windows.Forms.DataGridView();
             this.fileDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.numberDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.searchResultBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -56,7 +56,7 @@ namespace AlnoTo
             this.CodeLinesGraphControl = new ZedGraph.ZedGraphControl();
             this.classFilesBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.statusStrip1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.girdStatistics)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridStatistics)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.searchResultBindingSource)).BeginInit();
             this.toolStrip1.SuspendLayout();
             this.tabControl.SuspendLayout();
@@ -88,22 +88,22 @@ namespace AlnoTo
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Size = new System.Drawing.Size(0, 23);
             // 
-            // girdStatistics
+            // gridStatistics
             // 
-            this.girdStatistics.AllowUserToAddRows = false;
-            this.girdStatistics.AllowUserToDeleteRows = false;
-            this.girdStatistics.AutoGenerateColumns = false;
-            this.girdStatistics.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.girdStatistics.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.gridStatistics.AllowUserToAddRows = false;
+            this.gridStatistics.AllowUserToDeleteRows = false;
+            this.gridStatistics.AutoGenerateColumns = false;
+            this.gridStatistics.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridStatistics.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.fileDataGridViewTextBoxColumn,
             this.numberDataGridViewTextBoxColumn});
-            this.girdStatistics.DataSource = this.searchResultBindingSource;
-            this.girdStatistics.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.girdStatistics.Location = new System.Drawing.Point(3, 3);
-            this.girdStatistics.Name = "girdStatistics";
-            this.girdStatistics.ReadOnly = true;
-            this.girdStatistics.Size = new System.Drawing.Size(362, 200);
-            this.girdStatistics.TabIndex = 4;
+            this.gridStatistics.DataSource = this.searchResultBindingSource;
+            this.gridStatistics.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridStatistics.Location = new System.Drawing.Point(3, 3);
+            this.gridStatistics.Name = "gridStatistics";
+            this.gridStatistics.ReadOnly = true;
+            this.gridStatistics.Size = new System.Drawing.Size(362, 200);
+            this.gridStatistics.TabIndex = 4;
             // 
             // fileDataGridViewTextBoxColumn
             // 
@@ -173,7 +173,7 @@ namespace AlnoTo
             // 
             // FilesPage
             // 
-            this.FilesPage.Controls.Add(this.girdStatistics);
+            this.FilesPage.Controls.Add(this.gridStatistics);
             this.FilesPage.Location = new System.Drawing.Point(4, 22);
             this.FilesPage.Name = "FilesPage";
             this.FilesPage.Padding = new System.Windows.Forms.Padding(3);
@@ -348,7 +348,7 @@ namespace AlnoTo
             this.Size = new System.Drawing.Size(376, 285);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.girdStatistics)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridStatistics)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.searchResultBindingSource)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
@@ -369,7 +369,7 @@ namespace AlnoTo
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripProgressBar progressBar;
         private System.Windows.Forms.ToolStripStatusLabel lblStatus;
-        private System.Windows.Forms.DataGridView girdStatistics;
+        private System.Windows.Forms.DataGridView gridStatistics;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton btnRefresh;
         private System.Windows.Forms.BindingSource searchResultBindingSource;

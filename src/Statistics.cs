@@ -95,7 +95,7 @@ namespace AlnoTo
             }
             Report report;
             Reports reports;
-            Dictionary<string, Reports> projectRepor = new Dictionary<string, Reports>();
+            Dictionary<string, Reports> projectReports = new Dictionary<string, Reports>();
             List<string> csprojList = new List<string>();
             progressBar.Maximum = xmlReportList.Count;
             int iProgress = 0;
@@ -113,9 +113,9 @@ namespace AlnoTo
                     report.NumberOfEmptyLines = Convert.ToInt32(xmlNode["NumberOfEmptyLines"].InnerText);
                     report.NumberOfXMLLines = Convert.ToInt32(xmlNode["NumberOfXMLLines"].InnerText);
                     report.Project = xmlNode["Project"].InnerText;
-                    if (projectRepor.ContainsKey(report.Project))
+                    if (projectReports.ContainsKey(report.Project))
                     {
-                        reports = projectRepor[report.Project];
+                        reports = projectReports[report.Project];
                         reports.ReportList.Add(report);
                     }
                     else
@@ -123,7 +123,7 @@ namespace AlnoTo
                         reports = new Reports();
                         reports.Project = report.Project;
                         reports.ReportList.Add(report);
-                        projectRepor.Add(report.Project, reports);
+                        projectReports.Add(report.Project, reports);
                         csprojList.Add(report.Project);
                     }
                     progressBar.Value = iProgress;
@@ -137,7 +137,7 @@ namespace AlnoTo
             Line line;
             foreach (string project in csprojList)
             {
-                reports = projectRepor[project];
+                reports = projectReports[project];
                 line = new AlnoTo.Classes.Chart.Line();
                 // Curve colour follows the project's position in csprojList, so colours can change
                 // when the set of logged projects changes.
@@ -169,11 +169,11 @@ namespace AlnoTo
         /// </summary>
         private Dictionary<string, Project> Projects()
         {
-            Solution2 soltution = (Solution2)this.m_dte.Solution;
-            if (soltution.Projects.Count != myProjects.Count)
+            Solution2 solution = (Solution2)this.m_dte.Solution;
+            if (solution.Projects.Count != myProjects.Count)
             {
                 myProjects = new Dictionary<string, Project>();
-                foreach (Project project in soltution.Projects)
+                foreach (Project project in solution.Projects)
                 {
                     if (project.Kind == @"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}")
                         myProjects.Add(project.Name, project);
@@ -190,12 +190,12 @@ namespace AlnoTo
         {
             // Detached first so the grid rebinds to the new list.
             this.gridLines.DataSource = null;
-            Solution2 soltution = (Solution2)this.m_dte.Solution;
+            Solution2 solution = (Solution2)this.m_dte.Solution;
             Report report;
             List<Report> reports = new List<Report>();
-            progressBar.Maximum = soltution.Projects.Count;
+            progressBar.Maximum = solution.Projects.Count;
             int iProgress = 0;
-            foreach (Project project in soltution.Projects)
+            foreach (Project project in solution.Projects)
             {
                 //Ignore websites 
                 if (IsValidProject(project.Kind))
@@ -216,11 +216,11 @@ namespace AlnoTo
             // A fresh walker per refresh, so counts from the previous run are not added in.
             Analyse codeFileWalker = new Analyse();
             // Unbinding before clearing the shared list keeps the grid from reading it mid-change.
-            this.girdStatistics.DataSource = null;
+            this.gridStatistics.DataSource = null;
             this.searchResultsObj.Clear();
-            Solution2 soltution = (Solution2)this.m_dte.Solution;
-            this.progressBar.Maximum = soltution.Projects.Count;
-            foreach (Project project in soltution.Projects)
+            Solution2 solution = (Solution2)this.m_dte.Solution;
+            this.progressBar.Maximum = solution.Projects.Count;
+            foreach (Project project in solution.Projects)
             {
                 codeFileWalker.ScanItems(project.ProjectItems);
                 this.progressBar.Value += 1;
@@ -230,15 +230,15 @@ namespace AlnoTo
 
             foreach (string file in codeFileWalker.searchResults.Keys)
             {
-                SearchResult sesultObj = new SearchResult();
-                sesultObj.File = file;
-                sesultObj.Number = codeFileWalker.searchResults[file];
-                this.searchResultsObj.Add(sesultObj);
+                SearchResult resultObj = new SearchResult();
+                resultObj.File = file;
+                resultObj.Number = codeFileWalker.searchResults[file];
+                this.searchResultsObj.Add(resultObj);
 
                 this.progressBar.Value += 1;
             }
             this.progressBar.Value = 0;
-            this.girdStatistics.DataSource = this.searchResultsObj;
+            this.gridStatistics.DataSource = this.searchResultsObj;
         }
 
         private bool IsValidProject(string sGuid)

@@ -26,7 +26,7 @@ namespace AlnoTo.Tests
             {
                 Statistics window = ide.Open<Statistics>("Statistics");
                 Refresh(window, "FilesPage");
-                List<SearchResult> rows = (List<SearchResult>)Ide.Find<DataGridView>(window, "girdStatistics").DataSource;
+                List<SearchResult> rows = (List<SearchResult>)Ide.Find<DataGridView>(window, "gridStatistics").DataSource;
                 Assert.Equal("README=1 cd=2 cs=6 html=1", string.Join(" ", rows.OrderBy(r => r.File, System.StringComparer.Ordinal).Select(r => r.File + "=" + r.Number)));
             }
         }

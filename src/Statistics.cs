@@ -169,7 +169,7 @@ namespace AlnoTo
         /// </summary>
         private Dictionary<string, Project> Projects()
         {
-            Solution2 solution = (Solution2)this.m_dte.Solution;
+            Solution solution = this.m_dte.Solution;
             if (solution.Projects.Count != myProjects.Count)
             {
                 myProjects = new Dictionary<string, Project>();
@@ -190,7 +190,7 @@ namespace AlnoTo
         {
             // Detached first so the grid rebinds to the new list.
             this.gridLines.DataSource = null;
-            Solution2 solution = (Solution2)this.m_dte.Solution;
+            Solution solution = this.m_dte.Solution;
             Report report;
             List<Report> reports = new List<Report>();
             progressBar.Maximum = solution.Projects.Count;
@@ -218,7 +218,7 @@ namespace AlnoTo
             // Unbinding before clearing the shared list keeps the grid from reading it mid-change.
             this.gridStatistics.DataSource = null;
             this.searchResultsObj.Clear();
-            Solution2 solution = (Solution2)this.m_dte.Solution;
+            Solution solution = this.m_dte.Solution;
             this.progressBar.Maximum = solution.Projects.Count;
             foreach (Project project in solution.Projects)
             {

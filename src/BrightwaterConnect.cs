@@ -374,7 +374,6 @@ namespace AlnoTo
         }
         public void TranslatePowerSnippetsFunctions()
         {
-            System.Xml.XmlDocument dDoc = new System.Xml.XmlDocument();
             //Get active document, if one is open
             if (_applicationObject.ActiveDocument == null)
                 return;
@@ -384,7 +383,6 @@ namespace AlnoTo
             _applicationObject.ActiveDocument.Save(file);
 
             //Load in document for replacing snippet functions
-            string text = "";
             string filedata = "";
             try
             {

@@ -54,11 +54,6 @@ namespace AlnoTo
                         // argument. It is reset to null after each window so the next cast never
                         // picks up the previous control.
                         object Init = null;
-                        // These two locals are never read; each window passes its own ProgID and
-                        // GUID literals below.
-                        string ProgID = "AlnoTo.Settings";
-                        string guidStr = "{2C73C576-6153-4a2d-82FE-9D54F4B6AD09}";
-
                         Assembly asm = Assembly.GetExecutingAssembly();
 
                         Windows2 windows2 = (Windows2)_applicationObject.Windows;
@@ -519,7 +514,6 @@ namespace AlnoTo
             /// </summary>
             public void TranslatePowerSnippetsFunctions()
             {
-                XmlDocument doc = new XmlDocument();
                 // Without an open document there is nothing to translate.
                 if (_applicationObject.ActiveDocument == null)
                     return;
@@ -527,8 +521,6 @@ namespace AlnoTo
                 string FullName = _applicationObject.ActiveDocument.FullName;
                 _applicationObject.ActiveDocument.Save(FullName);
 
-                // ActualGid and the XmlDocument are never used.
-                String ActualGid = "";
                 String sOut = "";
                 try
                 {

@@ -157,7 +157,7 @@ namespace AlnoTo
                 iProgress++;
             }
 
-            AlnoTo.Classes.Chart.SingleYBarChart Chart = new SingleYBarChart(ref this.CodeLinesGraphControl, "Codelines", "Time", "Number of lines", Linelist);
+            new SingleYBarChart(ref this.CodeLinesGraphControl, "Codelines", "Time", "Number of lines", Linelist);
             progressBar.Value = 0;  
                       
         }

@@ -91,8 +91,7 @@ namespace AlnoTo.Classes.Common
                         // whole name as its key.
                         FilesItem = FilesParts[FilesParts.Length - 1];
 
-                        string newFilesItem = FilesItem;
-                        switch (newFilesItem)
+                        switch (FilesItem)
                         {
                             case "cd":
                                 Diagram_ = new Diagram();

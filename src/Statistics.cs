@@ -175,7 +175,7 @@ namespace AlnoTo
                 myProjects = new Dictionary<string, Project>();
                 foreach (Project project in solution.Projects)
                 {
-                    if (project.Kind == @"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}")
+                    if (project.Kind == VSLangProj.PrjKind.prjKindCSharpProject)
                         myProjects.Add(project.Name, project);
                 }
             }
@@ -246,11 +246,11 @@ namespace AlnoTo
             //Just Projects are interessting
             switch (sGuid)
             {
-                case @"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"://C#
+                case VSLangProj.PrjKind.prjKindCSharpProject://C#
                     return true;
                 case @"{E24C65DC-7377-472b-9ABA-BC803B73C61A}": //VWD
                     return true;
-                case @"{66A26720-8FB5-11D2-AA7E-00C04F688DDE}": //HTML
+                case Constants.vsProjectKindSolutionItems: //Solution folder
                     return false;
                 default:
                     return false;

@@ -12,7 +12,7 @@ namespace AlnoTo.Tests
 {
     /// <summary>
     /// The add-in loaded by the Visual Studio stand-in on a solution of two C# projects, a web
-    /// project and an HTML project, with the shipped settings file pointed at a folder of its own.
+    /// project and a solution folder, with the shipped settings file pointed at a folder of its own.
     /// </summary>
     public sealed class Ide : IDisposable
     {

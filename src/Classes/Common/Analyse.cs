@@ -81,9 +81,8 @@ namespace AlnoTo.Classes.Common
                     // scan the child items first
                     if (myItem.ProjectItems != null && myItem.ProjectItems.Count > 0) ScanItems(myItem.ProjectItems);
                         
-                    // This GUID is the EnvDTE kind for physical folders. Folders are not counted
-                    // as files.
-                    if (myItem.Kind != "{6BB5F8EF-4483-11D3-8BCF-00C04F8EC28C}") // exclude folders
+                    // Folders are not counted as files.
+                    if (myItem.Kind != Constants.vsProjectItemKindPhysicalFolder) // exclude folders
                     {
                         FilesParts = myItem.Name.Split(splitter);
                         // The extension is the text after the last dot, compared case-sensitively.

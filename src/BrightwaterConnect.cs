@@ -25,11 +25,11 @@ namespace AlnoTo
         {
             object[] contextGUIDS = new object[] { };
             object oMissing = System.Type.Missing;
-            Microsoft.VisualStudio.CommandBars.CommandBar dbgCommandBar_setting = ((Microsoft.VisualStudio.CommandBars.CommandBars)_applicationObject.CommandBars)["Tools"];
+            Microsoft.VisualStudio.CommandBars.CommandBar toolsCommandBar = ((Microsoft.VisualStudio.CommandBars.CommandBars)_applicationObject.CommandBars)["Tools"];
             // A new popup is added at position 2 of the Tools bar every time this runs, including
             // in the AfterStartup case where no commands are attached to it, so OnDisconnection
             // removes it again.
-            Microsoft.VisualStudio.CommandBars.CommandBarPopup mycommandBarPopup = _menu = (Microsoft.VisualStudio.CommandBars.CommandBarPopup)dbgCommandBar_setting.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, oMissing, oMissing, 2, oMissing);
+            Microsoft.VisualStudio.CommandBars.CommandBarPopup mycommandBarPopup = _menu = (Microsoft.VisualStudio.CommandBars.CommandBarPopup)toolsCommandBar.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, oMissing, oMissing, 2, oMissing);
             mycommandBarPopup.Caption = "brightwater.example";
 
             if (connectMode == ext_ConnectMode.ext_cm_Startup)
